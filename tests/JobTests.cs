@@ -37,13 +37,9 @@ public class JobTests
         Play(1);
     }
 
-    static void StartGame(int presses = 0)
+    static void StartGame()
     {
         LoadSelect();
-        for (int i = 0; i < presses; i++)
-        {
-            Press(KeyCode.P);
-        }
         GameObject.Find("StartButton").GetComponent<ToScene>().OnClick();
     }
 

@@ -57,7 +57,7 @@ namespace UnityEngine
 
         static void Each(List<MonoBehaviour> scripts, string method)
         {
-            foreach (MonoBehaviour b in scripts.Where(b => b.started && b != null))
+            foreach (MonoBehaviour b in scripts.Where(b => b != null))
             {
                 b.Send(method);
             }
@@ -84,12 +84,13 @@ namespace UnityEngine
 
             // Objects touch while less than one unit apart, one of them at least with a Rigidbody.
             var now = new HashSet<(GameObject, GameObject)>();
+            List<bool> bodies = scene.Select(o => o.GetComponent<Rigidbody>() != null).ToList();
             for (int i = 0; i < scene.Count; i++)
             {
                 for (int j = i + 1; j < scene.Count; j++)
                 {
                     GameObject a = scene[i], b = scene[j];
-                    if ((a.GetComponent<Rigidbody>() != null || b.GetComponent<Rigidbody>() != null)
+                    if ((bodies[i] || bodies[j])
                         && (a.transform.position - b.transform.position).magnitude < 1)
                     {
                         now.Add((a, b));
@@ -123,7 +124,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        A, D, K, L, P, Q, S, W, Y, Space, Mouse0, Mouse1, Mouse2
+        A, D, K, L, P, Q, S, W, Y, Space, Mouse0, Mouse1
     }
 
     public static class Input
