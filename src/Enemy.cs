@@ -69,7 +69,8 @@ public class Enemy : MonoBehaviour
     {
         trail = gm.GetComponent<GameManager>().trail;
 
-        if (inputQ)
+        // The flag is shared, so only the first enemy flips it; every enemy then follows it.
+        if (inputQ && instance == this)
         {
             // When trail starts false, the first branch sets it true in GameManager, but the local
             // copy stays false, so the second check does not fire in the same call.

@@ -123,6 +123,8 @@ public class JobTests
     {
         StartGame();
         Play(1);
+        // Out of the drop zone, so no collectable is taken while they are counted.
+        GameObject.Find("Player").transform.position = new Vector3(0, 0, 100);
         foreach (var (key, isKind) in new (KeyCode, System.Func<GameObject, bool>)[]
         {
             (KeyCode.K, o => o.GetComponent<FieldItem>() != null),
@@ -163,6 +165,8 @@ public class JobTests
         StartGame();
         Play(1);
         Assert.Equal("NoOIMO!!", TextOf("hitText"));
+        // A box is an enemy too: with two, Q must still start the chase.
+        Press(KeyCode.L);
         Press(KeyCode.Q);
         for (int i = 0; i < 300 && TextOf("hitText") != "YesOIMO!!"; i++)
         {
