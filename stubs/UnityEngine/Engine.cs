@@ -66,7 +66,8 @@ namespace UnityEngine
         static void Step()
         {
             float dt = Time.deltaTime;
-            foreach (Rigidbody rb in scene.Select(o => o.GetComponent<Rigidbody>()).Where(rb => rb != null))
+            List<Rigidbody> bodies = scene.Select(o => o.GetComponent<Rigidbody>()).ToList();
+            foreach (Rigidbody rb in bodies.Where(rb => rb != null))
             {
                 rb.velocity += rb.pushed + new Vector3(0, -Gravity * dt, 0);
                 rb.angularVelocity += rb.twisted;
@@ -84,13 +85,12 @@ namespace UnityEngine
 
             // Objects touch while less than one unit apart, one of them at least with a Rigidbody.
             var now = new HashSet<(GameObject, GameObject)>();
-            List<bool> bodies = scene.Select(o => o.GetComponent<Rigidbody>() != null).ToList();
             for (int i = 0; i < scene.Count; i++)
             {
                 for (int j = i + 1; j < scene.Count; j++)
                 {
                     GameObject a = scene[i], b = scene[j];
-                    if ((bodies[i] || bodies[j])
+                    if ((bodies[i] != null || bodies[j] != null)
                         && (a.transform.position - b.transform.position).magnitude < 1)
                     {
                         now.Add((a, b));
