@@ -84,7 +84,7 @@ public static class Program
                 GameObject.Find("StartButton")?.GetComponent<ToScene>().OnClick();
             }
             Engine.Frame(words.Where(w => Enum.GetNames<KeyCode>().Contains(w)).Select(Enum.Parse<KeyCode>),
-                Mouse(words, "MouseX="), Mouse(words, "MouseY="));
+                Mouse(words, "MouseX="));
             Console.WriteLine(string.Join(" | ", Engine.scene.OrderBy(o => o.GetComponent<Text>() == null)
                 .Select(o => o.GetComponent<Text>()?.text
                 ?? o.name + " " + o.transform.position + " " + o.transform.forward)));

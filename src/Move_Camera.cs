@@ -28,7 +28,6 @@ public class Move_Camera : MonoBehaviour
         if (Input.GetMouseButton(1))
         {
             float x = Input.GetAxis("Mouse X");
-            float y = Input.GetAxis("Mouse Y");
           
             transform.RotateAround(targetPos, Vector3.up, x * Time.deltaTime * 200f);
 

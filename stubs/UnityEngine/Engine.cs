@@ -38,12 +38,11 @@ namespace UnityEngine
 
         // One frame: Start for new scripts, FixedUpdate, one physics step, Update. Scripts destroyed
         // meanwhile are skipped; objects made during the frame start in the next one.
-        public static void Frame(IEnumerable<KeyCode> held, float mouseX = 0, float mouseY = 0)
+        public static void Frame(IEnumerable<KeyCode> held, float mouseX = 0)
         {
             Input.last = Input.held;
             Input.held = new HashSet<KeyCode>(held);
             Input.mouseX = mouseX;
-            Input.mouseY = mouseY;
             List<MonoBehaviour> scripts = Scripts(scene.SelectMany(o => o.components));
             foreach (MonoBehaviour b in scripts.Where(b => !b.started))
             {
@@ -130,7 +129,7 @@ namespace UnityEngine
     public static class Input
     {
         internal static HashSet<KeyCode> held = new HashSet<KeyCode>(), last = held;
-        internal static float mouseX, mouseY;
+        internal static float mouseX;
 
         static float Held(KeyCode key) => held.Contains(key) ? 1 : 0;
 
@@ -148,7 +147,6 @@ namespace UnityEngine
         public static float GetAxis(string axisName) => axisName switch
         {
             "Mouse X" => mouseX,
-            "Mouse Y" => mouseY,
             _ => GetAxisRaw(axisName)
         };
     }
