@@ -8,15 +8,15 @@ public class CircleMove : MonoBehaviour
 {
     private GameObject player;
     private GameObject moai;
-    private GameObject capsuel;
+    private GameObject capsule;
     private GameObject tmp;
 
     public int cNum;
     public static CircleMove instance;
 
-    Vector3 pPos = new Vector3(0,0,0);
-    Vector3 mPos = new Vector3(0, 0, 0);
-    Vector3 cPos = new Vector3(0, 0, 0);
+    Vector3 pPos = Vector3.zero;
+    Vector3 mPos = Vector3.zero;
+    Vector3 cPos = Vector3.zero;
 
     public void Awake()
     {
@@ -32,7 +32,7 @@ public class CircleMove : MonoBehaviour
     {
         player = GameObject.Find("Player");
         moai = GameObject.Find("oimoai");
-        capsuel = GameObject.Find("Capsule");
+        capsule = GameObject.Find("Capsule");
         tmp = GameObject.Find("Temp");
 
     }
@@ -50,13 +50,13 @@ public class CircleMove : MonoBehaviour
             NumRotate();
             pPos = player.transform.position;
             mPos = moai.transform.position;
-            cPos = capsuel.transform.position;
+            cPos = capsule.transform.position;
 
             // Each object takes the next one's old position, so three presses return everything to
             // the start, matching cNum wrapping 2 to 0.
             player.transform.position = cPos;
             moai.transform.position = pPos;
-            capsuel.transform.position = mPos;
+            capsule.transform.position = mPos;
 
             Debug.Log(cNum);
 
