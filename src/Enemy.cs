@@ -50,7 +50,7 @@ public class Enemy : MonoBehaviour
 
     void OnCollisionEnter(Collision collision)
     {
-        if(collision.gameObject.name == ("Player"))
+        if(collision.gameObject.name == "Player")
         {
             oimoNum = 1;
         }
@@ -58,7 +58,7 @@ public class Enemy : MonoBehaviour
 
     void OnCollisionExit(Collision collision)
     {
-        if (collision.gameObject.name == ("Player"))
+        if (collision.gameObject.name == "Player")
         {
             oimoNum = 0;
         }
@@ -89,8 +89,8 @@ public class Enemy : MonoBehaviour
         {
             // Not normalized, so the pull grows with distance: 10 units away with trailForce 0.3
             // pushes with force 3.
-            Vector3 velocity = (player.transform.position - transform.position);
-            rb.AddForce(velocity * trailForce);
+            Vector3 toPlayer = player.transform.position - transform.position;
+            rb.AddForce(toPlayer * trailForce);
         }
     }
     
