@@ -39,10 +39,10 @@ public class OimoGenerator : MonoBehaviour
         inputK = Input.GetKeyDown(KeyCode.K);
         inputL = Input.GetKeyDown(KeyCode.L);
 
-        OimoGeneral();
+        OimoGenerate();
     }
 
-    void OimoGeneral()
+    void OimoGenerate()
     {
         if (inputK)
         {
