@@ -112,17 +112,16 @@ namespace UnityEngine
     {
         public Vector3 velocity;
         public Vector3 angularVelocity;
-        public float mass = 1;
         // Forces wait for the next physics step, so a velocity set in FixedUpdate does not cancel them.
         internal Vector3 pushed;
         internal Vector3 twisted;
 
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) =>
-            pushed += force * (mode == ForceMode.Force ? Time.deltaTime / mass : 1 / mass);
+            pushed += force * (mode == ForceMode.Force ? Time.deltaTime : 1);
 
         public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
 
-        public void AddTorque(Vector3 torque) => twisted += torque * (Time.deltaTime / mass);
+        public void AddTorque(Vector3 torque) => twisted += torque * Time.deltaTime;
     }
 
     public class Collision
